@@ -1,0 +1,24 @@
+public class DigButton : UnityEngine.MonoBehaviour {
+	public DigButton() {}
+
+	private void  Start() {
+	}
+
+	private void  Update() {
+		if (SingletonGameState.Instance.ShowCrafting || SingletonGameState.Instance.ShowFurnace) {
+			return;
+		}
+		if (UnityEngine.Input.touchCount <= 0 || SingletonGameState.Instance.ShowCrafting) {
+			return;
+		}
+		// Digging is reset before the scan, so lifting the finger clears it. With no touches, or
+		// while a panel shows, the early returns leave Digging unchanged.
+		SingletonGameState.Instance.Digging = false;
+        foreach (UnityEngine.Touch touch in UnityEngine.Input.touches) {
+			if (((UnityEngine.GUIElement)((UnityEngine.Component)this).guiTexture).HitTest((UnityEngine.Vector3)touch.position)) {
+				SingletonGameState.Instance.Digging = true;
+			}
+		}
+	}
+
+}

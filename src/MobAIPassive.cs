@@ -1,0 +1,81 @@
+using System;
+
+
+
+/// <summary>
+/// Passive mob. It wanders between random waypoints and never hurts the player.
+/// </summary>
+public class MobAIPassive : UnityEngine.MonoBehaviour {
+	UnityEngine.Transform target;
+	UnityEngine.Transform myTransform;
+	public UnityEngine.Transform Sparks;
+	public UnityEngine.AudioClip HitSound;
+	private UnityEngine.Vector3 wayPoint;
+	private float moveSpeed = (float)1;
+	private System.Random mobRandom = new System.Random();
+	public float Health = (float)5;
+	private float smoothTime = (float)1;
+	
+	public MobAIPassive() {
+	}
+
+	private void  Start() {
+		this.myTransform = base.transform;
+		this.target = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("Player")).transform;
+		this.GetNewWayPoint();
+	}
+
+	private void  GetNewWayPoint() {
+		int sign = this.mobRandom.Next(0, 2) != 0 ? -1 : 1;
+		int offset = this.mobRandom.Next(5, 10) * sign;
+		this.wayPoint = new UnityEngine.Vector3(this.myTransform.localPosition.x + (float)offset, this.myTransform.localPosition.y, this.myTransform.localPosition.z + (float)offset);
+	}
+
+	private void  Update() {
+		// Vector3 == compares approximately, so a new waypoint is chosen only once the mob is
+		// within a tiny distance of the current one.
+		if (this.wayPoint == this.myTransform.localPosition) {
+			this.GetNewWayPoint();
+		}
+		UnityEngine.Vector3 direction = this.wayPoint - this.myTransform.position;
+		direction.Normalize();
+		float step = this.moveSpeed * UnityEngine.Time.deltaTime;
+		this.myTransform.localPosition = this.myTransform.localPosition + direction * step;
+		// The look point takes the mob's own height, so the mob only turns about the vertical
+		// axis.
+		UnityEngine.Vector3 lookPoint = new UnityEngine.Vector3(this.wayPoint.x, this.myTransform.localPosition.y, this.wayPoint.z);
+		this.myTransform.LookAt(lookPoint);
+		UnityEngine.RaycastHit hit = default(UnityEngine.RaycastHit);
+		// The mob probes 1 unit both forward and back, and a hit either way gives the same hop.
+		if (UnityEngine.Physics.Raycast(this.myTransform.localPosition, this.myTransform.TransformDirection(UnityEngine.Vector3.forward), out hit, 1f)) {
+			((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.up * (float)50);
+		} else if (UnityEngine.Physics.Raycast(this.myTransform.localPosition, this.myTransform.TransformDirection(UnityEngine.Vector3.back), out hit, 1f)) {
+			((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.up * (float)50);
+		}
+		// Below -1000 the mob is placed 5 to 9 units off the player on x and z and 10 units above.
+		if ((double)this.myTransform.localPosition.y < (double)-1000) {
+			UnityEngine.Vector3 playerPosition = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("Player")).transform.localPosition;
+			int sign = this.mobRandom.Next(0, 2) != 0 ? -1 : 1;
+			int offset = this.mobRandom.Next(5, 10) * sign;
+			this.myTransform.localPosition = new UnityEngine.Vector3(playerPosition.x + (float)offset, playerPosition.y + (float)10, playerPosition.z + (float)offset);
+		}
+	}
+
+	private void  KnockBackSelf() {
+		((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.up * (float)150);
+		((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.back * (float)150);
+	}
+
+	/// <summary>
+	/// Knockback, sparks and sound happen on every hit. At Health &lt;= 0 the object is destroyed.
+	/// </summary>
+	public void  TakeDamage(float damage) {
+		this.Health -= damage;
+		this.KnockBackSelf();
+		UnityEngine.Object.Instantiate(this.Sparks, this.myTransform.position, UnityEngine.Quaternion.identity);
+		((UnityEngine.Component)this).audio.PlayOneShot(this.HitSound);
+		if ((double)this.Health <= (double)0) {
+			UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+		}
+	}
+}
