@@ -96,7 +96,7 @@ public class MobAI: UnityEngine.MonoBehaviour {
 		// This check runs on every call, not only when damage lands, so any path to 0 health
 		// triggers the autosave and scene change.
 		if (SingletonGameState.Instance.PlayerHealth <= 0) {
-			TerrainBrain terrain = (TerrainBrain)((UnityEngine.Component)UnityEngine.GameObject.Find("TerrainManager")).GetComponent(typeof(TerrainBrain));
+			TerrainBrain terrain = (TerrainBrain)((UnityEngine.GameObject)UnityEngine.GameObject.Find("TerrainManager")).GetComponent(typeof(TerrainBrain));
 			terrain.Save("autosave");
 			UnityEngine.Application.LoadLevel("GameOver");
 		}

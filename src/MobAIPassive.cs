@@ -39,7 +39,7 @@ public class MobAIPassive : UnityEngine.MonoBehaviour {
 		}
 		UnityEngine.Vector3 direction = this.wayPoint - this.myTransform.position;
 		direction.Normalize();
-		float step = this.moveSpeed * UnityEngine.Time.deltaTime;
+		float step = System.Math.Min(this.moveSpeed * UnityEngine.Time.deltaTime, UnityEngine.Vector3.Distance(this.wayPoint, this.myTransform.position));
 		this.myTransform.localPosition = this.myTransform.localPosition + direction * step;
 		// The look point takes the mob's own height, so the mob only turns about the vertical
 		// axis.
