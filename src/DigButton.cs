@@ -8,12 +8,12 @@ public class DigButton : UnityEngine.MonoBehaviour {
 		if (SingletonGameState.Instance.ShowCrafting || SingletonGameState.Instance.ShowFurnace) {
 			return;
 		}
+		// Digging is reset before the scan, so lifting the finger clears it. While a panel shows,
+		// the early return leaves Digging unchanged.
+		SingletonGameState.Instance.Digging = false;
 		if (UnityEngine.Input.touchCount <= 0 || SingletonGameState.Instance.ShowCrafting) {
 			return;
 		}
-		// Digging is reset before the scan, so lifting the finger clears it. With no touches, or
-		// while a panel shows, the early returns leave Digging unchanged.
-		SingletonGameState.Instance.Digging = false;
         foreach (UnityEngine.Touch touch in UnityEngine.Input.touches) {
 			if (((UnityEngine.GUIElement)((UnityEngine.Component)this).guiTexture).HitTest((UnityEngine.Vector3)touch.position)) {
 				SingletonGameState.Instance.Digging = true;

@@ -115,19 +115,19 @@ public class HUD : MonoBehaviour {
 		} 
 		if (SingletonGameState.Instance.ShowFurnace) 
 		{
-			furnaceRect = GUI.Window (0, furnaceRect, DrawFurnace, string.Empty);
+			furnaceRect = GUI.Window (1, furnaceRect, DrawFurnace, string.Empty);
 		}
 		if (showSave)
 		{
-			saveRect = GUI.Window (0, saveRect, DrawSave, string.Empty);
+			saveRect = GUI.Window (2, saveRect, DrawSave, string.Empty);
 		}
 		if (showMenu)
 		{
-			menuRect = GUI.Window (0, menuRect, DrawMenu, string.Empty);
+			menuRect = GUI.Window (3, menuRect, DrawMenu, string.Empty);
 		}
 		if (showSeed)
 		{
-			saveRect = GUI.Window (0, seedRect, DrawSeed, string.Empty);
+			seedRect = GUI.Window (4, seedRect, DrawSeed, string.Empty);
 		}
 		// The cursor stays locked whenever it is hidden. Each window shows the cursor every frame
 		// it draws, and its close button hides it again.
@@ -189,7 +189,7 @@ public class HUD : MonoBehaviour {
 		
 		// The field is filled from the seed on every pass, so typing does not change what is
 		// shown; it only lets the seed be read and copied. At most 20 characters are shown.
-		saveString = GUI.TextField (new Rect (10, 32, saveRect.width - 32, buttonSize), t.Seed.ToString().Replace("\n", String.Empty).Replace("\r", String.Empty), 20, s);
+		GUI.TextField (new Rect (10, 32, saveRect.width - 32, buttonSize), t.Seed.ToString().Replace("\n", String.Empty).Replace("\r", String.Empty), 20, s);
 		
 		GUILayoutOption[] layout = { GUILayout.MinHeight(buttonSize) };
 		
@@ -227,6 +227,7 @@ public class HUD : MonoBehaviour {
 			TerrainBrain t = GameObject.Find("TerrainManager").GetComponent<TerrainBrain>();
 			t.Save(saveString);
 			showSave = false;
+			Screen.showCursor = false;
 		}
 		
 		if (GUILayout.Button ("Cancel", layout))

@@ -103,14 +103,15 @@ public class MobAI: UnityEngine.MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Every hit knocks back, spawns sparks and plays the sound, including the fatal one. This
-	/// needs a Rigidbody and an AudioSource.
+	/// Every hit knocks back, spawns sparks and plays the sound, including the fatal one: the sound
+	/// plays at the mob's position, so destroying the mob does not cut it off. This needs a
+	/// Rigidbody.
 	/// </summary>
 	public void  TakeDamage(float damage) {
 		this.Health -= damage;
 		this.KnockBackSelf();
 		UnityEngine.Object.Instantiate(this.Sparks, this.myTransform.position, UnityEngine.Quaternion.identity);
-		((UnityEngine.Component)this).audio.PlayOneShot(this.HitSound);
+		UnityEngine.AudioSource.PlayClipAtPoint(this.HitSound, this.myTransform.position);
 		if ((double)this.Health <= (double)0) {
 			UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
 		}

@@ -32,8 +32,10 @@ public class MobAIPassive : UnityEngine.MonoBehaviour {
 	}
 
 	private void  Update() {
-		// Vector3 == compares approximately, so a new waypoint is chosen only once the mob is
-		// within a tiny distance of the current one.
+		// The waypoint takes the mob's own height, which hops and gravity change, so only x and z
+		// need to match. Vector3 == compares approximately, so a new waypoint is chosen only once
+		// the mob is within a tiny distance of the current one.
+		this.wayPoint.y = this.myTransform.localPosition.y;
 		if (this.wayPoint == this.myTransform.localPosition) {
 			this.GetNewWayPoint();
 		}
@@ -73,7 +75,7 @@ public class MobAIPassive : UnityEngine.MonoBehaviour {
 		this.Health -= damage;
 		this.KnockBackSelf();
 		UnityEngine.Object.Instantiate(this.Sparks, this.myTransform.position, UnityEngine.Quaternion.identity);
-		((UnityEngine.Component)this).audio.PlayOneShot(this.HitSound);
+		UnityEngine.AudioSource.PlayClipAtPoint(this.HitSound, this.myTransform.position);
 		if ((double)this.Health <= (double)0) {
 			UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
 		}

@@ -3,9 +3,12 @@ using Xunit;
 
 public class ButtonTests : SceneTest {
 	[Fact]
-	public void DigTouchSetsDiggingAndATouchElsewhereClearsIt() {
+	public void DigTouchSetsDiggingAndATouchElsewhereOrTheFingerLiftedClearsIt() {
 		Play("touch 50 50 Moved\nframe");
 		Assert.True(SingletonGameState.Instance.Digging);
+		Play("frame");
+		Assert.False(SingletonGameState.Instance.Digging);
+		Play("touch 50 50 Moved\nframe");
 		Play("touch 500 500 Began\nframe");
 		Assert.False(SingletonGameState.Instance.Digging);
 	}

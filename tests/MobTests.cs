@@ -54,12 +54,19 @@ public class MobTests : SceneTest {
 	[Fact]
 	public void PassiveMobWalksToAWaypointThenPicksAnother() {
 		Place("Mob", new Vector3(0, 0, 100));
+		Play("frame");
 		Transform mob = GameObject.Find("PassiveMob").transform;
 		Vector3 start = mob.position;
-		// The first waypoint lies at most 9 units off on x and z: less than 13 seconds away.
-		Play("frame 780");
-		Vector3 reached = mob.position;
-		Play("frame 2");
+		// The first waypoint lies at most 9 units off on x and z: less than 13 seconds away. The mob
+		// walks on ground a unit higher than where it picked the waypoint.
+		Vector3 reached = start;
+		for (int i = 0; i < 782; i++) {
+			if (i == 780) {
+				reached = mob.position;
+			}
+			mob.position = new Vector3(mob.position.x, 1, mob.position.z);
+			Play("frame");
+		}
 		Assert.True(Vector3.Distance(start, reached) > 1);
 		Assert.True(Vector3.Distance(reached, mob.position) > 0.03f);
 	}

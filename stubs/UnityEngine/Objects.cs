@@ -122,6 +122,11 @@ namespace UnityEngine {
 		public void PlayOneShot(AudioClip clip) {
 			Engine.Print("sound " + clip.name);
 		}
+
+		// The clip plays from a source of its own at the position, which outlives the caller.
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) {
+			Engine.Print("sound " + clip.name);
+		}
 	}
 
 	public abstract class GUIElement : Behaviour {
