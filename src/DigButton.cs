@@ -15,7 +15,7 @@ public class DigButton : UnityEngine.MonoBehaviour {
 			return;
 		}
         foreach (UnityEngine.Touch touch in UnityEngine.Input.touches) {
-			if (((UnityEngine.GUIElement)((UnityEngine.Component)this).guiTexture).HitTest((UnityEngine.Vector3)touch.position)) {
+			if (this.guiTexture.HitTest(touch.position)) {
 				SingletonGameState.Instance.Digging = true;
 			}
 		}

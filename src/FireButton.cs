@@ -14,7 +14,7 @@ public class FireButton : UnityEngine.MonoBehaviour {
 		foreach (UnityEngine.Touch touch in UnityEngine.Input.touches) {
 			// Only a touch in its Began phase sets Building, so holding the button fires once.
 			// This class never clears the flag.
-			if (touch.phase == UnityEngine.TouchPhase.Began && ((UnityEngine.GUIElement)((UnityEngine.Component)this).guiTexture).HitTest((UnityEngine.Vector3)touch.position)) {
+			if (touch.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(touch.position)) {
 				SingletonGameState.Instance.Building = true;
 			}
 		}

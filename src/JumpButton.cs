@@ -22,8 +22,7 @@ public class JumpButton : UnityEngine.MonoBehaviour {
 				// Cleared first, so touches elsewhere or held past Began cancel the jump request.
 				motor.inputJump = false;
            		foreach (UnityEngine.Touch touch in UnityEngine.Input.touches) {
-					if (touch.phase == UnityEngine.TouchPhase.Began && ((UnityEngine.GUIElement)((UnityEngine.Component)this).guiTexture).HitTest((UnityEngine.Vector3)touch.position)) {
-						motor.inputJump = false;
+					if (touch.phase == UnityEngine.TouchPhase.Began && this.guiTexture.HitTest(touch.position)) {
 						motor.inputJump = true;
 					}
 				}

@@ -12,17 +12,17 @@ public class MobAI: UnityEngine.MonoBehaviour {
 	public UnityEngine.Transform Sparks;
 	public UnityEngine.AudioClip HitSound;
 	private UnityEngine.Vector3 wayPoint;
-	private float moveSpeed = (float)1;
+	private float moveSpeed = 1f;
 	private System.Random mobRandom = new System.Random();
-	public float Health = (float)5;
-	private float smoothTime = (float)1;
+	public float Health = 5f;
+	private float smoothTime = 1f;
 	
 	public MobAI() {
 	}
 
 	private void  Start() {
 		this.myTransform = base.transform;
-		this.target = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("Player")).transform;
+		this.target = UnityEngine.GameObject.Find("Player").transform;
 		this.GetNewWayPoint();
 	}
 
@@ -32,7 +32,7 @@ public class MobAI: UnityEngine.MonoBehaviour {
 		// Next(5, 10) excludes 10, so the offset is 5 to 9 units, applied equally to x and z. For
 		// example, 7 * -1 shifts both axes by -7.
 		int offset = this.mobRandom.Next(5, 10) * sign;
-		this.wayPoint = new UnityEngine.Vector3(this.myTransform.localPosition.x + (float)offset, this.myTransform.localPosition.y, this.myTransform.localPosition.z + (float)offset);
+		this.wayPoint = new UnityEngine.Vector3(this.myTransform.localPosition.x + offset, this.myTransform.localPosition.y, this.myTransform.localPosition.z + offset);
 	}
 
 	private void  Update() {
@@ -40,43 +40,43 @@ public class MobAI: UnityEngine.MonoBehaviour {
 		// only and never tilts it.
 		UnityEngine.Vector3 lookPoint = new UnityEngine.Vector3(this.target.localPosition.x, this.myTransform.localPosition.y, this.target.localPosition.z);
 		this.myTransform.LookAt(lookPoint);
-		float distance = UnityEngine.Vector3.Distance(((UnityEngine.Component)this.target).transform.position, this.myTransform.position);
+		float distance = UnityEngine.Vector3.Distance(this.target.transform.position, this.myTransform.position);
 		// At exactly 2 units neither branch runs, and beyond 20 units the mob stands still.
-		if ((double)distance < (double)20 && (double)distance > (double)2) {
-			UnityEngine.Vector3 direction = ((UnityEngine.Component)this.target).transform.position - this.myTransform.position;
+		if (distance < 20 && distance > 2) {
+			UnityEngine.Vector3 direction = this.target.transform.position - this.myTransform.position;
 			direction.Normalize();
 			float step = this.moveSpeed * UnityEngine.Time.deltaTime;
 			this.myTransform.localPosition = this.myTransform.localPosition + direction * step;
-			UnityEngine.RaycastHit hit = default(UnityEngine.RaycastHit);
+			UnityEngine.RaycastHit hit;
 			// Anything within 1 unit ahead counts as an obstacle, and the upward force lets the
 			// mob hop it. This needs a Rigidbody on the object.
 			if (UnityEngine.Physics.Raycast(this.myTransform.localPosition, this.myTransform.TransformDirection(UnityEngine.Vector3.forward), out hit, 1f)) {
-				((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.up * (float)50);
+				this.rigidbody.AddForce(UnityEngine.Vector3.up * 50f);
 			}
-		} else if ((double)distance < (double)2) {
+		} else if (distance < 2) {
 			this.HurtPlayer();
 		}
 		// Below -1000 the mob is moved 5 to 9 units off the player on x and z and 10 units above,
 		// so it drops back into the world.
-		if ((double)this.myTransform.localPosition.y < (double)-1000) {
-			UnityEngine.Vector3 playerPosition = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("Player")).transform.localPosition;
+		if (this.myTransform.localPosition.y < -1000) {
+			UnityEngine.Vector3 playerPosition = UnityEngine.GameObject.Find("Player").transform.localPosition;
 			int sign = this.mobRandom.Next(0, 2) != 0 ? -1 : 1;
 			int offset = this.mobRandom.Next(5, 10) * sign;
-			this.myTransform.localPosition = new UnityEngine.Vector3(playerPosition.x + (float)offset, playerPosition.y + (float)10, playerPosition.z + (float)offset);
+			this.myTransform.localPosition = new UnityEngine.Vector3(playerPosition.x + offset, playerPosition.y + 10f, playerPosition.z + offset);
 		}
 	}
 
 	private void  SlamBack() {
-		UnityEngine.Vector3 push = this.myTransform.InverseTransformDirection(((UnityEngine.Component)this.target).transform.position - this.myTransform.position) * -3f;
+		UnityEngine.Vector3 push = this.myTransform.InverseTransformDirection(this.target.transform.position - this.myTransform.position) * -3f;
 		// startTime is read in this same call, so (startTime + smoothTime - Time.time) /
 		// smoothTime works out to 1.
 		float startTime = UnityEngine.Time.time;
-		((UnityEngine.CharacterController)((UnityEngine.Component)this.target).GetComponent(typeof(UnityEngine.CharacterController))).Move(-push * (startTime + this.smoothTime - UnityEngine.Time.time) / this.smoothTime * UnityEngine.Time.deltaTime);
+		((UnityEngine.CharacterController)this.target.GetComponent(typeof(UnityEngine.CharacterController))).Move(-push * (startTime + this.smoothTime - UnityEngine.Time.time) / this.smoothTime * UnityEngine.Time.deltaTime);
 	}
 
 	private void  KnockBackSelf() {
-		((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.up * (float)150);
-		((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.back * (float)150);
+		this.rigidbody.AddForce(UnityEngine.Vector3.up * 150f);
+		this.rigidbody.AddForce(UnityEngine.Vector3.back * 150f);
 	}
 	
 	private System.DateTime lastHit = System.DateTime.Now;
@@ -86,7 +86,7 @@ public class MobAI: UnityEngine.MonoBehaviour {
 	/// </summary>
 	private void  HurtPlayer() {
 		System.DateTime now = System.DateTime.Now;
-		if ((now - this.lastHit).TotalSeconds > (double)1) {
+		if ((now - this.lastHit).TotalSeconds > 1) {
 			if (SingletonGameState.Instance.PlayerHealth > 0) {
 				SingletonGameState.Instance.PlayerHealth--;
 			}
@@ -96,7 +96,7 @@ public class MobAI: UnityEngine.MonoBehaviour {
 		// This check runs on every call, not only when damage lands, so any path to 0 health
 		// triggers the autosave and scene change.
 		if (SingletonGameState.Instance.PlayerHealth <= 0) {
-			TerrainBrain terrain = (TerrainBrain)((UnityEngine.GameObject)UnityEngine.GameObject.Find("TerrainManager")).GetComponent(typeof(TerrainBrain));
+			TerrainBrain terrain = (TerrainBrain)UnityEngine.GameObject.Find("TerrainManager").GetComponent(typeof(TerrainBrain));
 			terrain.Save("autosave");
 			UnityEngine.Application.LoadLevel("GameOver");
 		}
@@ -112,8 +112,8 @@ public class MobAI: UnityEngine.MonoBehaviour {
 		this.KnockBackSelf();
 		UnityEngine.Object.Instantiate(this.Sparks, this.myTransform.position, UnityEngine.Quaternion.identity);
 		UnityEngine.AudioSource.PlayClipAtPoint(this.HitSound, this.myTransform.position);
-		if ((double)this.Health <= (double)0) {
-			UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+		if (this.Health <= 0) {
+			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
 }

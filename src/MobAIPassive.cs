@@ -11,24 +11,24 @@ public class MobAIPassive : UnityEngine.MonoBehaviour {
 	public UnityEngine.Transform Sparks;
 	public UnityEngine.AudioClip HitSound;
 	private UnityEngine.Vector3 wayPoint;
-	private float moveSpeed = (float)1;
+	private float moveSpeed = 1f;
 	private System.Random mobRandom = new System.Random();
-	public float Health = (float)5;
-	private float smoothTime = (float)1;
+	public float Health = 5f;
+	private float smoothTime = 1f;
 	
 	public MobAIPassive() {
 	}
 
 	private void  Start() {
 		this.myTransform = base.transform;
-		this.target = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("Player")).transform;
+		this.target = UnityEngine.GameObject.Find("Player").transform;
 		this.GetNewWayPoint();
 	}
 
 	private void  GetNewWayPoint() {
 		int sign = this.mobRandom.Next(0, 2) != 0 ? -1 : 1;
 		int offset = this.mobRandom.Next(5, 10) * sign;
-		this.wayPoint = new UnityEngine.Vector3(this.myTransform.localPosition.x + (float)offset, this.myTransform.localPosition.y, this.myTransform.localPosition.z + (float)offset);
+		this.wayPoint = new UnityEngine.Vector3(this.myTransform.localPosition.x + offset, this.myTransform.localPosition.y, this.myTransform.localPosition.z + offset);
 	}
 
 	private void  Update() {
@@ -47,25 +47,25 @@ public class MobAIPassive : UnityEngine.MonoBehaviour {
 		// axis.
 		UnityEngine.Vector3 lookPoint = new UnityEngine.Vector3(this.wayPoint.x, this.myTransform.localPosition.y, this.wayPoint.z);
 		this.myTransform.LookAt(lookPoint);
-		UnityEngine.RaycastHit hit = default(UnityEngine.RaycastHit);
+		UnityEngine.RaycastHit hit;
 		// The mob probes 1 unit both forward and back, and a hit either way gives the same hop.
 		if (UnityEngine.Physics.Raycast(this.myTransform.localPosition, this.myTransform.TransformDirection(UnityEngine.Vector3.forward), out hit, 1f)) {
-			((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.up * (float)50);
+			this.rigidbody.AddForce(UnityEngine.Vector3.up * 50f);
 		} else if (UnityEngine.Physics.Raycast(this.myTransform.localPosition, this.myTransform.TransformDirection(UnityEngine.Vector3.back), out hit, 1f)) {
-			((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.up * (float)50);
+			this.rigidbody.AddForce(UnityEngine.Vector3.up * 50f);
 		}
 		// Below -1000 the mob is placed 5 to 9 units off the player on x and z and 10 units above.
-		if ((double)this.myTransform.localPosition.y < (double)-1000) {
-			UnityEngine.Vector3 playerPosition = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("Player")).transform.localPosition;
+		if (this.myTransform.localPosition.y < -1000) {
+			UnityEngine.Vector3 playerPosition = UnityEngine.GameObject.Find("Player").transform.localPosition;
 			int sign = this.mobRandom.Next(0, 2) != 0 ? -1 : 1;
 			int offset = this.mobRandom.Next(5, 10) * sign;
-			this.myTransform.localPosition = new UnityEngine.Vector3(playerPosition.x + (float)offset, playerPosition.y + (float)10, playerPosition.z + (float)offset);
+			this.myTransform.localPosition = new UnityEngine.Vector3(playerPosition.x + offset, playerPosition.y + 10f, playerPosition.z + offset);
 		}
 	}
 
 	private void  KnockBackSelf() {
-		((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.up * (float)150);
-		((UnityEngine.Component)this).rigidbody.AddForce(UnityEngine.Vector3.back * (float)150);
+		this.rigidbody.AddForce(UnityEngine.Vector3.up * 150f);
+		this.rigidbody.AddForce(UnityEngine.Vector3.back * 150f);
 	}
 
 	/// <summary>
@@ -76,8 +76,8 @@ public class MobAIPassive : UnityEngine.MonoBehaviour {
 		this.KnockBackSelf();
 		UnityEngine.Object.Instantiate(this.Sparks, this.myTransform.position, UnityEngine.Quaternion.identity);
 		UnityEngine.AudioSource.PlayClipAtPoint(this.HitSound, this.myTransform.position);
-		if ((double)this.Health <= (double)0) {
-			UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+		if (this.Health <= 0) {
+			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
 }
