@@ -347,7 +347,7 @@ public class HUD : MonoBehaviour {
 		
 		foreach (BlockType b in hashTableKeys)
 		{
-			if (GUILayout.Button (GetTextureForBlockType((BlockType)b), layout))
+			if (GUILayout.Button (GetTextureForBlockType(b), layout))
 			{
 				currentSelectedBlockType = b;
 			}
@@ -416,7 +416,7 @@ public class HUD : MonoBehaviour {
 		
 		foreach (BlockType b in hashTableKeys)
 		{
-			if (GUILayout.Button (GetTextureForBlockType((BlockType)b), layout))
+			if (GUILayout.Button (GetTextureForBlockType(b), layout))
 			{
 				currentSelectedBlockType = b;
 			}
@@ -796,7 +796,7 @@ public class HUD : MonoBehaviour {
 		
 		GUILayout.BeginArea(new Rect((Screen.width / 2) - hotbarWidth / 2, Screen.height - 78, hotbarWidth, 80));
 		GUILayout.BeginHorizontal();
-		GUILayoutOption[] layout = { GUILayout.MaxWidth(64), GUILayout.MaxHeight(64) };
+		GUILayoutOption[] layout = { GUILayout.MaxWidth(buttonSize), GUILayout.MaxHeight(buttonSize) };
 		int index = 1;
 		
 		int diamondPickIndex = -1;
@@ -814,11 +814,9 @@ public class HUD : MonoBehaviour {
 		if (Inventory.GetAmountOfType(BlockType.DiamondPick) > 0)
 		{
 			diamondPickIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.DiamondPick), layout);
 			// The key name is the slot number as a string, e.g. "1". GetKey stays true while the
 			// key is held, so the selection is repeated every frame.
-			bool b2 = Input.GetKey(""+diamondPickIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.DiamondPick), layout) || Input.GetKey(""+diamondPickIndex))
 			{
 				p.SelectWeapon(Weapon.DiamondPick);
 			}
@@ -828,9 +826,7 @@ public class HUD : MonoBehaviour {
 		else if (Inventory.GetAmountOfType(BlockType.IronPick) > 0)
 		{
 			ironPickIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.IronPick), layout);
-			bool b2 = Input.GetKey(""+ironPickIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.IronPick), layout) || Input.GetKey(""+ironPickIndex))
 			{
 				p.SelectWeapon(Weapon.IronPick);
 			}
@@ -840,9 +836,7 @@ public class HUD : MonoBehaviour {
 		else if (Inventory.GetAmountOfType(BlockType.StonePick) > 0)
 		{
 			stonePickIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.StonePick), layout);
-			bool b2 = Input.GetKey(""+stonePickIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.StonePick), layout) || Input.GetKey(""+stonePickIndex))
 			{
 				p.SelectWeapon(Weapon.StonePick);
 			}
@@ -852,9 +846,7 @@ public class HUD : MonoBehaviour {
 		if (Inventory.GetAmountOfType(BlockType.Blaster) > 0)
 		{
 			bladeIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.Blaster), layout);
-			bool b2 = Input.GetKey(""+bladeIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.Blaster), layout) || Input.GetKey(""+bladeIndex))
 			{
 				p.SelectWeapon(Weapon.Blaster);
 			}
@@ -864,9 +856,7 @@ public class HUD : MonoBehaviour {
 		if (Inventory.GetAmountOfType(BlockType.Dirt) > 0)
 		{
 			dirtIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.Dirt), layout);
-			bool b2 = Input.GetKey(""+dirtIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.Dirt), layout) || Input.GetKey(""+dirtIndex))
 			{
 				p.SelectBlock(BlockType.Dirt);
 			}
@@ -876,9 +866,7 @@ public class HUD : MonoBehaviour {
 		if (Inventory.GetAmountOfType(BlockType.Stone) > 0)
 		{
 			stoneIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.Stone), layout);
-			bool b2 = Input.GetKey(""+stoneIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.Stone), layout) || Input.GetKey(""+stoneIndex))
 			{
 				p.SelectBlock(BlockType.Stone);
 			}
@@ -888,9 +876,7 @@ public class HUD : MonoBehaviour {
 		if (Inventory.GetAmountOfType(BlockType.Sand) > 0)
 		{
 			sandIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.Sand), layout);
-			bool b2 = Input.GetKey(""+sandIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.Sand), layout) || Input.GetKey(""+sandIndex))
 			{
 				p.SelectBlock(BlockType.Sand);
 			}
@@ -900,9 +886,7 @@ public class HUD : MonoBehaviour {
 		if (Inventory.GetAmountOfType(BlockType.Bench) > 0)
 		{
 			benchIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.Bench), layout);
-			bool b2 = Input.GetKey(""+benchIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.Bench), layout) || Input.GetKey(""+benchIndex))
 			{
 				p.SelectBlock(BlockType.Bench);
 			}
@@ -912,9 +896,7 @@ public class HUD : MonoBehaviour {
 		if (Inventory.GetAmountOfType(BlockType.Furnace) > 0)
 		{
 			furnaceIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.Furnace), layout);
-			bool b2 = Input.GetKey(""+furnaceIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.Furnace), layout) || Input.GetKey(""+furnaceIndex))
 			{
 				p.SelectBlock(BlockType.Furnace);
 			}
@@ -924,9 +906,7 @@ public class HUD : MonoBehaviour {
 		if (Inventory.GetAmountOfType(BlockType.Glass) > 0)
 		{
 			glassIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.Glass), layout);
-			bool b2 = Input.GetKey(""+glassIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.Glass), layout) || Input.GetKey(""+glassIndex))
 			{
 				p.SelectBlock(BlockType.Glass);
 			}
@@ -936,9 +916,7 @@ public class HUD : MonoBehaviour {
 		if (Inventory.GetAmountOfType(BlockType.MetalWall) > 0)
 		{
 			metalWallIndex = index;
-			bool b1 = GUILayout.Button (GetTextureForBlockType(BlockType.MetalWall), layout);
-			bool b2 = Input.GetKey(""+metalWallIndex);
-			if (b1 || b2)
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.MetalWall), layout) || Input.GetKey(""+metalWallIndex))
 			{
 				p.SelectBlock(BlockType.MetalWall);
 			}
