@@ -8,7 +8,7 @@ public class HUD : MonoBehaviour {
 	private bool showSave, showMenu, showSeed;
 	private string saveString;
 
-	private Texture2D dirtIcon, stoneIcon, leavesIcon, woodIcon, plankIcon, stickIcon, woodenPickIcon, stonePickIcon, woodenSwordIcon, ironOreIcon, diamondOreIcon, benchIcon, furnaceIcon, coalIcon, ironBarIcon, stoneSwordIcon, ironSwordIcon, diamondSwordIcon, ironPickIcon, diamondPickIcon, woodenAxeIcon, stoneAxeIcon, ironAxeIcon, diamondAxeIcon, sandIcon, glassIcon, metalWallIcon;
+	private Texture2D dirtIcon, stoneIcon, leavesIcon, woodIcon, plankIcon, stickIcon, woodenPickIcon, stonePickIcon, blasterIcon, ironOreIcon, diamondOreIcon, benchIcon, furnaceIcon, coalIcon, ironBarIcon, stoneSwordIcon, ironSwordIcon, diamondSwordIcon, ironPickIcon, diamondPickIcon, woodenAxeIcon, stoneAxeIcon, ironAxeIcon, diamondAxeIcon, sandIcon, glassIcon, metalWallIcon;
 
 	private Texture2D craftTexture1A, craftTexture1B, craftTexture1C;
 	private Texture2D craftTexture2A, craftTexture2B, craftTexture2C;
@@ -60,7 +60,7 @@ public class HUD : MonoBehaviour {
 		woodenPickIcon = (Texture2D)Resources.Load("WoodenPickIcon");
 		stonePickIcon = (Texture2D)Resources.Load("StonePickIcon");
 		heartIcon = (Texture2D)Resources.Load("heart");
-		woodenSwordIcon = (Texture2D)Resources.Load("BlasterIcon");
+		blasterIcon = (Texture2D)Resources.Load("BlasterIcon");
 		ironOreIcon = (Texture2D)Resources.Load("IronOreIcon");
 		diamondOreIcon = (Texture2D)Resources.Load("DiamondIcon");
 		benchIcon = (Texture2D)Resources.Load("BenchIcon");
@@ -243,17 +243,17 @@ public class HUD : MonoBehaviour {
 	{
 		Screen.showCursor = true;
 		GameObject.Find("Player").GetComponent<MouseLook>().enabled = false;
-		int widthOffset = 10;
-		int heightOffset = 10;
+		int topOffset = 10;
+		int leftOffset = 10;
 		
 		// Max sizes keep every texture button at most 64 by 64, whatever size the icon is.
 		GUILayoutOption[] layout = { GUILayout.MaxWidth(buttonSize), GUILayout.MaxHeight(buttonSize) };
 		float startCraftingArea = craftingRect.x + craftingRect.width / 8;
 		float craftingAreaWidth = buttonSize * 4;
-		GUILayout.BeginArea(new Rect(startCraftingArea, widthOffset, craftingAreaWidth, buttonSize * 4));
+		GUILayout.BeginArea(new Rect(startCraftingArea, topOffset, craftingAreaWidth, buttonSize * 4));
 		
 		GUILayout.BeginVertical();
-		GUILayout.BeginArea(new Rect(heightOffset, widthOffset, buttonSize * 4, buttonSize));
+		GUILayout.BeginArea(new Rect(leftOffset, topOffset, buttonSize * 4, buttonSize));
 		GUILayout.BeginHorizontal();
 		
 		if (GUILayout.Button (craftTexture1A, layout))
@@ -271,7 +271,7 @@ public class HUD : MonoBehaviour {
 		GUILayout.EndHorizontal();
 		GUILayout.EndArea();
 		
-		GUILayout.BeginArea(new Rect(heightOffset, widthOffset + buttonSize, buttonSize * 4, buttonSize));
+		GUILayout.BeginArea(new Rect(leftOffset, topOffset + buttonSize, buttonSize * 4, buttonSize));
 		GUILayout.BeginHorizontal();
 		
 		if (GUILayout.Button (craftTexture2A, layout))
@@ -290,7 +290,7 @@ public class HUD : MonoBehaviour {
 		GUILayout.EndHorizontal();
 		GUILayout.EndArea();
 		
-		GUILayout.BeginArea(new Rect(heightOffset, widthOffset + buttonSize * 2, buttonSize * 4, buttonSize));
+		GUILayout.BeginArea(new Rect(leftOffset, topOffset + buttonSize * 2, buttonSize * 4, buttonSize));
 		GUILayout.BeginHorizontal();
 		
 		if (GUILayout.Button (craftTexture3A, layout))
@@ -312,7 +312,7 @@ public class HUD : MonoBehaviour {
 		
 		GUILayout.EndArea();
 		
-		GUILayout.BeginArea(new Rect(startCraftingArea + craftingAreaWidth + buttonSize, widthOffset + buttonSize, buttonSize * 2, buttonSize));
+		GUILayout.BeginArea(new Rect(startCraftingArea + craftingAreaWidth + buttonSize, topOffset + buttonSize, buttonSize * 2, buttonSize));
 		
 		GUILayout.BeginHorizontal();
 		
@@ -333,7 +333,7 @@ public class HUD : MonoBehaviour {
 		GUILayout.EndArea();
 		
 		//Scroll view for inventory
-		scrollPosition = GUI.BeginScrollView(new Rect(widthOffset, buttonSize * 4, craftingRect.width, buttonSize * 2 + 10), scrollPosition, new Rect(0, 0, craftingRect.width, 200));
+		scrollPosition = GUI.BeginScrollView(new Rect(leftOffset, buttonSize * 4, craftingRect.width, buttonSize * 2 + 10), scrollPosition, new Rect(0, 0, craftingRect.width, 200));
 		GUILayout.BeginHorizontal();
 		
 		// Inventory.Blocks can hold the same type many times. Using the types as hashtable keys
@@ -362,13 +362,13 @@ public class HUD : MonoBehaviour {
 		Screen.showCursor = true;
 		GameObject.Find("Player").GetComponent<MouseLook>().enabled = false;
 		
-		int widthOffset = buttonSize;
-		int heightOffset = 20;
+		int topOffset = buttonSize;
+		int leftOffset = 20;
 		
 		GUILayoutOption[] layout = { GUILayout.MaxWidth(buttonSize), GUILayout.MaxHeight(buttonSize) };
 		float startFurnaceArea = furnaceRect.x + furnaceRect.width / 8;
 		float furnaceAreaWidth = buttonSize;
-		GUILayout.BeginArea(new Rect(startFurnaceArea, widthOffset, furnaceAreaWidth, buttonSize * 4));
+		GUILayout.BeginArea(new Rect(startFurnaceArea, topOffset, furnaceAreaWidth, buttonSize * 4));
 		
 		GUILayout.BeginVertical();
 		if (GUILayout.Button (furnaceTextureTop, layout))
@@ -384,7 +384,7 @@ public class HUD : MonoBehaviour {
 		GUILayout.EndVertical();
 		GUILayout.EndArea();
 		
-		GUILayout.BeginArea(new Rect(startFurnaceArea + furnaceAreaWidth + buttonSize, widthOffset + buttonSize / 2, buttonSize * 2, buttonSize));
+		GUILayout.BeginArea(new Rect(startFurnaceArea + furnaceAreaWidth + buttonSize, topOffset + buttonSize / 2, buttonSize * 2, buttonSize));
 		
 		GUILayout.BeginHorizontal();
 		
@@ -403,7 +403,7 @@ public class HUD : MonoBehaviour {
 		GUILayout.EndArea();
 		
 		//Scroll view for inventory
-		scrollPosition = GUI.BeginScrollView(new Rect(heightOffset, buttonSize * 4, craftingRect.width, buttonSize * 2 + 10), scrollPosition, new Rect(0, 0, craftingRect.width, 200));
+		scrollPosition = GUI.BeginScrollView(new Rect(leftOffset, buttonSize * 4, craftingRect.width, buttonSize * 2 + 10), scrollPosition, new Rect(0, 0, craftingRect.width, 200));
 		GUILayout.BeginHorizontal();
 		
 		// Same de-duplication as the crafting inventory: one button per distinct type.
@@ -802,7 +802,7 @@ public class HUD : MonoBehaviour {
 		int diamondPickIndex = -1;
 		int ironPickIndex = -1;
 		int stonePickIndex = -1;
-		int bladeIndex = -1;
+		int blasterIndex = -1;
 		int dirtIndex = -1;
 		int benchIndex = -1;
 		int stoneIndex = -1;
@@ -845,8 +845,8 @@ public class HUD : MonoBehaviour {
 		
 		if (Inventory.GetAmountOfType(BlockType.Blaster) > 0)
 		{
-			bladeIndex = index;
-			if (GUILayout.Button (GetTextureForBlockType(BlockType.Blaster), layout) || Input.GetKey(""+bladeIndex))
+			blasterIndex = index;
+			if (GUILayout.Button (GetTextureForBlockType(BlockType.Blaster), layout) || Input.GetKey(""+blasterIndex))
 			{
 				p.SelectWeapon(Weapon.Blaster);
 			}
@@ -950,7 +950,7 @@ public class HUD : MonoBehaviour {
 		case BlockType.StonePick:
 			return stonePickIcon;
 		case BlockType.Blaster:
-			return woodenSwordIcon;
+			return blasterIcon;
 		case BlockType.IronOre:
 			return ironOreIcon;
 		case BlockType.DiamondOre:
